@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Damages health on enemy contact; only an enemy exit rearms the next hit.
+/// </summary>
+public class YeenkHitbox : MonoBehaviour
+{
+    Health health;
+
+    public bool hasLeftCollider;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        bool GameOver = Health.gameOver;
+    }
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (hasLeftCollider)
+        {
+            if (collision.CompareTag("Enemy"))
+            {
+                health.TakeDamage(1);
+                hasLeftCollider = false;
+            }
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D collision)
+    {
+        if (collision.CompareTag("Enemy"))
+        {
+            hasLeftCollider = true;
+        }
+    }
+}
