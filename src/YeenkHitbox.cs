@@ -12,7 +12,7 @@ public class YeenkHitbox : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        health = GetComponent<Health>();
     }
 
     // Update is called once per frame

@@ -60,8 +60,7 @@ public class YeenkScript : MonoBehaviour
             moveSpeed = 2.5f;
         }
 
-        // Holding e roots the player. Each frame without a fresh press sets speed back to 2.5, so
-        // only the press frame stops movement.
+        // Holding e roots the player.
         if (Input.GetKey("e"))
         {
             bowAttack = true;
@@ -109,7 +108,6 @@ public class YeenkScript : MonoBehaviour
         else
         {
             bowAttack = false;
-            moveSpeed = 2.5f;
         }
 
         // Horizontal input wins over vertical, and with no input the last facing is kept.
