@@ -19,10 +19,7 @@ namespace UnityEngine
 
         public static void Load(int index)
         {
-            foreach (var o in objects)
-            {
-                o.destroyed = true;
-            }
+            objects.ForEach(Kill);
             objects.Clear();
             timers.Clear();
             Physics2D.contacts.Clear();
@@ -57,13 +54,19 @@ namespace UnityEngine
                     timers.Remove(o);
                     foreach (var t in o.transform.Tree())
                     {
-                        t.gameObject.destroyed = true;
-                        t.gameObject.components.ForEach(c => c.destroyed = true);
+                        Kill(t.gameObject);
                     }
                 }
             }
             objects.RemoveAll(o => o.destroyed);
             Input.EndFrame();
+        }
+
+        // A destroyed object and its components test false from here on.
+        static void Kill(GameObject o)
+        {
+            o.destroyed = true;
+            o.components.ForEach(c => c.destroyed = true);
         }
 
         internal static void Destroy(GameObject obj, float t)
