@@ -50,9 +50,8 @@ public class TutorialScript : MonoBehaviour
         time = time + Time.deltaTime;
         if (firstTime)
         {
-            // The prompt is switched on only inside a 0.2 s window after 5 s. A frame longer than
-            // 0.2 s that jumps past the window skips it, and the tutorial would never go on.
-            if (time > 5.0f && time < 5.2)
+            // The prompt is switched on once, in the frame that passes 5 s.
+            if (time > 5.0f && time - Time.deltaTime <= 5.0f)
             {
                 WelcomeText.SetActive(false);
                 FowardText.SetActive(true);

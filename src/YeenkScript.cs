@@ -105,7 +105,7 @@ public class YeenkScript : MonoBehaviour
 
 
         }
-        else
+        else if (!Input.GetKey("e"))
         {
             bowAttack = false;
         }

@@ -54,6 +54,7 @@ public class GameTests
         Play.Load(0);
         Play.Run("space d 20", "e d 20");
         Assert.Equal(0, Yeenk.transform.position.x);
+        Assert.True(Yeenk.GetComponent<Animator>().GetBool("BowAttack"));
     }
 
     [Fact]
@@ -147,6 +148,14 @@ public class GameTests
         Assert.NotNull(Play.Find("OpenDoor(Clone)"));
         Play.Run("w 40");
         Assert.False(CollideScript.doorRender);
+
+        // A frame of 0.3 s across the 5 s mark still brings the forward prompt.
+        Play.Load(0);
+        Play.Run("249");
+        Time.timeScale = 15;
+        Play.Run("1");
+        Time.timeScale = 1;
+        Assert.True(Play.Shown("ForwardText"));
     }
 
     [Fact]
