@@ -27,7 +27,6 @@ public class Enemy : MonoBehaviour
         {
             Die();
         }
-        bool GameOver = Health.gameOver;
 
     }
 

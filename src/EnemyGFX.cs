@@ -24,7 +24,6 @@ public class EnemyGFX : MonoBehaviour
         {
         Moving = false; 
         }
-        bool GameOver = Health.gameOver;
 
         animator.SetFloat("Horizontal", aiPath.velocity.x);
         animator.SetFloat("Vertical", aiPath.velocity.y);

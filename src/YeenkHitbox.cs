@@ -18,7 +18,6 @@ public class YeenkHitbox : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool GameOver = Health.gameOver;
     }
 
     void OnTriggerEnter2D(Collider2D collision)
