@@ -15,7 +15,7 @@ public class TutorialScript : MonoBehaviour
     public GameObject ShootText;
     public float time;
     bool firstTime;
-    bool ForawrdfirstTime;
+    bool ForwardfirstTime;
     bool BackwardfirstTime;
     bool LeftfirstTime;
     bool RightfirstTime;
@@ -27,7 +27,7 @@ public class TutorialScript : MonoBehaviour
     {
         hitFirstTime = false;
         ShootfirstTime = false;
-        ForawrdfirstTime = false;
+        ForwardfirstTime = false;
         BackwardfirstTime = false;
         LeftfirstTime = false;
         RightfirstTime = false;
@@ -55,18 +55,18 @@ public class TutorialScript : MonoBehaviour
             {
                 WelcomeText.SetActive(false);
                 FowardText.SetActive(true);
-                ForawrdfirstTime = true;
+                ForwardfirstTime = true;
             }
 
             // Steps are checked in order within one frame, so holding several keys can pass more
             // than one step at once.
-            if (ForawrdfirstTime )
+            if (ForwardfirstTime )
             {
                 if (Input.GetKey("w") || Input.GetKey("up"))
                 {
                     FowardText.SetActive(false);
                     BackwardsText.SetActive(true);
-                    ForawrdfirstTime = false;
+                    ForwardfirstTime = false;
                     BackwardfirstTime = true;
                    
                 }
