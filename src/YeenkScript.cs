@@ -21,7 +21,6 @@ public class YeenkScript : MonoBehaviour
     bool attack;
     bool bowAttack;
     public GameObject Arrowprefab;
-    GameObject[] getCount;
     float count;
     public float arrowSpeed;
 
@@ -42,8 +41,7 @@ public class YeenkScript : MonoBehaviour
         }
 
         // At most one arrow may exist; a new shot waits until the last one is gone.
-        getCount = GameObject.FindGameObjectsWithTag("arrow");
-        count = getCount.Length;
+        count = GameObject.FindGameObjectsWithTag("arrow").Length;
 
         movement.x = Input.GetAxisRaw("Horizontal");
         movement.y = Input.GetAxisRaw("Vertical");
