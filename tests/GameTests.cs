@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The game's jobs, typed into scene 0 of the start.
+/// What the game does, typed into scene 0 of the start.
 /// </summary>
 public class GameTests
 {
